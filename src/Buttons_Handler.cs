@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Buttons_Handler : MonoBehaviour
+{
+    /// <summary>
+    /// Unity stores enum fields by integer value, so inserting or reordering entries changes which
+    /// role existing buttons get.
+    /// </summary>
+    public enum Buttons_Name
+    {
+        none,
+        play,
+        more,
+        rate,
+        free,
+        setting,
+        medikit,
+        weapons,
+        back,
+        yes,
+        no,
+        video,
+        home,
+        resume,
+        restart,
+        store,
+        exith,
+        next,
+        missions,
+        continuee,
+        auto,
+        languages,
+        skip,
+        buy
+    }
+
+    public Buttons_Handler.Buttons_Name btn_Name;
+
+    public int ref_font_ID;
+
+    public int ref_bg_ID;
+
+    
+    private static Dictionary<string, int> ky;
+
+    
+    private void Awake()
+    {
+    }
+
+    
+    private void Update()
+    {
+    }
+
+    
+    private void Start()
+    {
+    }
+
+    private void check_Exception()
+    {
+        // Valid IDs run from 0 to Length - 1. With an empty array the bound is -1, so every ID
+        // resets to 0.
+        int num = Singleton<Game_Controller>.Instance.ref_UI_Theme_Meta.ref_Text_Font.Length - 1;
+        int num2 = Singleton<Game_Controller>.Instance.ref_UI_Theme_Meta.ref_bg_Sprite.Length - 1;
+        bool flag = this.ref_font_ID > num || this.ref_font_ID < 0;
+        if (flag)
+        {
+            this.ref_font_ID = 0;
+        }
+        bool flag2 = this.ref_bg_ID > num2 || this.ref_bg_ID < 0;
+        if (flag2)
+        {
+            this.ref_bg_ID = 0;
+        }
+    }
+
+    public void Update_language_Theme_Meta()
+    {
+        // A missing key returns an empty string, which matches no branch.
+        string @string = PlayerPrefs.GetString("setlanguage");
+        if (@string == "English")
+        {
+        }
+        else
+        {
+            if (@string == "Chinese")
+            {
+            }
+            else
+            {
+                if (@string == "Dutch")
+                {
+                }
+                else
+                {
+                    if (@string == "Japanese")
+                    {
+                    }
+                    else
+                    {
+                        if (@string == "Portuguese")
+                        {
+                        }
+                        else
+                        {
+                            if (@string == "French")
+                            {
+                            }
+                            else
+                            {
+                                if (@string == "Arabic")
+                                {
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        bool flag = PlayerPrefs.GetString("setlanguage") == "Arabic";
+        if (flag)
+        {
+        }
+    }
+
+    
+    private void OnEnable()
+    {
+        // Paired with the removal in OnDisable, so only enabled buttons hear language changes.
+        // Remove matches a new Action on the same instance and method, since delegates compare by
+        // target and method.
+        UI_Theme.ref_Language_UI_Theme = (Action)Delegate.Combine(UI_Theme.ref_Language_UI_Theme, new Action(this.Update_language_Theme_Meta));
+        // Applied once now, because a change raised while disabled was never received.
+        this.Update_language_Theme_Meta();
+    }
+
+    
+    private void OnDisable()
+    {
+        UI_Theme.ref_Language_UI_Theme = (Action)Delegate.Remove(UI_Theme.ref_Language_UI_Theme, new Action(this.Update_language_Theme_Meta));
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class PunchCheck : MonoBehaviour {
+
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+
+	/// <summary>
+	/// Needs a Rigidbody on one side; any "Human"-tagged object struck is destroyed.
+	/// </summary>
+	void OnCollisionEnter(Collision othere){
+		if(othere.gameObject.tag == "Human"){
+			Destroy(othere.gameObject);
+		}
+	}
+}
