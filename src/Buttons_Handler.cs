@@ -58,6 +58,7 @@ public class Buttons_Handler : MonoBehaviour
     
     private void Start()
     {
+        this.check_Exception();
     }
 
     private void check_Exception()
