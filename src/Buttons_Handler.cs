@@ -65,15 +65,13 @@ public class Buttons_Handler : MonoBehaviour
     {
         // Valid IDs run from 0 to Length - 1. With an empty array the bound is -1, so every ID
         // resets to 0.
-        int num = Singleton<Game_Controller>.Instance.ref_UI_Theme_Meta.ref_Text_Font.Length - 1;
-        int num2 = Singleton<Game_Controller>.Instance.ref_UI_Theme_Meta.ref_bg_Sprite.Length - 1;
-        bool flag = this.ref_font_ID > num || this.ref_font_ID < 0;
-        if (flag)
+        int lastFontID = Singleton<Game_Controller>.Instance.ref_UI_Theme_Meta.ref_Text_Font.Length - 1;
+        int lastBgID = Singleton<Game_Controller>.Instance.ref_UI_Theme_Meta.ref_bg_Sprite.Length - 1;
+        if (this.ref_font_ID > lastFontID || this.ref_font_ID < 0)
         {
             this.ref_font_ID = 0;
         }
-        bool flag2 = this.ref_bg_ID > num2 || this.ref_bg_ID < 0;
-        if (flag2)
+        if (this.ref_bg_ID > lastBgID || this.ref_bg_ID < 0)
         {
             this.ref_bg_ID = 0;
         }
@@ -82,38 +80,38 @@ public class Buttons_Handler : MonoBehaviour
     public void Update_language_Theme_Meta()
     {
         // A missing key returns an empty string, which matches no branch.
-        string @string = PlayerPrefs.GetString("setlanguage");
-        if (@string == "English")
+        string language = PlayerPrefs.GetString("setlanguage");
+        if (language == "English")
         {
         }
         else
         {
-            if (@string == "Chinese")
+            if (language == "Chinese")
             {
             }
             else
             {
-                if (@string == "Dutch")
+                if (language == "Dutch")
                 {
                 }
                 else
                 {
-                    if (@string == "Japanese")
+                    if (language == "Japanese")
                     {
                     }
                     else
                     {
-                        if (@string == "Portuguese")
+                        if (language == "Portuguese")
                         {
                         }
                         else
                         {
-                            if (@string == "French")
+                            if (language == "French")
                             {
                             }
                             else
                             {
-                                if (@string == "Arabic")
+                                if (language == "Arabic")
                                 {
                                 }
                             }
@@ -122,8 +120,7 @@ public class Buttons_Handler : MonoBehaviour
                 }
             }
         }
-        bool flag = PlayerPrefs.GetString("setlanguage") == "Arabic";
-        if (flag)
+        if (PlayerPrefs.GetString("setlanguage") == "Arabic")
         {
         }
     }
