@@ -36,7 +36,7 @@ public class Buttons_Handler : MonoBehaviour
         buy
     }
 
-    public Buttons_Handler.Buttons_Name btn_Name;
+    public Buttons_Name btn_Name;
 
     public int ref_font_ID;
 
@@ -131,7 +131,7 @@ public class Buttons_Handler : MonoBehaviour
         // Paired with the removal in OnDisable, so only enabled buttons hear language changes.
         // Remove matches a new Action on the same instance and method, since delegates compare by
         // target and method.
-        UI_Theme.ref_Language_UI_Theme = (Action)Delegate.Combine(UI_Theme.ref_Language_UI_Theme, new Action(this.Update_language_Theme_Meta));
+        UI_Theme.ref_Language_UI_Theme += this.Update_language_Theme_Meta;
         // Applied once now, because a change raised while disabled was never received.
         this.Update_language_Theme_Meta();
     }
@@ -139,6 +139,6 @@ public class Buttons_Handler : MonoBehaviour
     
     private void OnDisable()
     {
-        UI_Theme.ref_Language_UI_Theme = (Action)Delegate.Remove(UI_Theme.ref_Language_UI_Theme, new Action(this.Update_language_Theme_Meta));
+        UI_Theme.ref_Language_UI_Theme -= this.Update_language_Theme_Meta;
     }
 }
