@@ -13,9 +13,9 @@ public class PunchCheck : MonoBehaviour {
 	/// <summary>
 	/// Needs a Rigidbody on one side; any "Human"-tagged object struck is destroyed.
 	/// </summary>
-	void OnCollisionEnter(Collision othere){
-		if(othere.gameObject.tag == "Human"){
-			Destroy(othere.gameObject);
+	void OnCollisionEnter(Collision other){
+		if(other.gameObject.tag == "Human"){
+			Destroy(other.gameObject);
 		}
 	}
 }
